@@ -2,16 +2,10 @@ using System;
 using System.Threading.Tasks;
 using BLL.Workflow._IAppServices;
 using BLL.Workflow._IAppServices.AdministrativeRequests;
-using BLL.Workflow._IAppServices.IWFCommonFunctionalityAppServices;
-using DAL.Workflow.FunctionalityCollection.ListsCollection;
 using DAL.Workflow.FunctionalityCollection.SystemBaseCollection.InquiryCollection.PagingCollection;
-using Models.BasicData.ViewLoggingDto;
-using Models.GlobalFileSetting.InputDto;
-using Models.GlobalFileSetting.OutputDto;
 using Models.Workflow;
 using Models.Workflow.AdministrativeRequests;
 using Models.Workflow.AdministrativeRequests.Dto;
-using SST.ExtensionMethods.ConfigurationCollection;
 using SST.ExtensionMethods.Paging.InputDto;
 using SST.ExtensionMethods.Paging;
 using Mapper = AutoMapper.Mapper;
@@ -21,6 +15,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
 {
     public partial class OverTimeRequestAppService : WFCommonRequestFunctions, IOverTimeRequestAppService, ILogData, ISendMailData
     {
+        private readonly OverTimeRequestDal overTimeRequestDal = new OverTimeRequestDal();
+
         /// <summary>
         /// Returns one page of the overtime requests in the reviewer's inbox that match the filters
         /// in data. Paging and filtering happen entirely in overTimeRequestDal; this method only

@@ -5,9 +5,15 @@ using DAL.Workflow.ApplicationContext;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20230731122602_updateJobOfferRequest")]
     public partial class updateJobOfferRequest : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "IsApproved",
+                table: "Approval",
+                nullable: true);
+        }
     }
 }
