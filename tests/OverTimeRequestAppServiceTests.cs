@@ -23,7 +23,7 @@ namespace Workflow.Tests
             using (var database = new WorkflowContext())
             {
                 database.Database.Migrate();
-                Employee[] employees = { new Employee { SectionId = 5 }, new Employee { SectionId = 6 } };
+                Employee[] employees = { new Employee { Id = 1, SectionId = 5 }, new Employee { Id = 2, SectionId = 6 } };
                 for (var i = 0; i < 3; i++)
                 {
                     var approvals = new List<Approval> { new Approval { ApprovalEmployeeId = 9, IsApproved = i == 0 ? true : null }, new Approval { ApprovalEmployeeId = 8 } };
